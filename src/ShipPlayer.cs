@@ -9,7 +9,7 @@ public class ShipPlayer:ShipEngine
 
     Rect brakeRect,accelRect;
 	
-	Transform[] checkPoints;
+	public Transform[] checkPoints;
 	
 	public int ccp;
     int pcp;
