@@ -42,6 +42,7 @@ public class SplineMove : MonoBehaviour
             isPreviewEnabled = false;
         else
         {
+            isPreviewEnabled = true;
             spheres = new GameObject[SpheresCount];
             for (int i = 0; i < SpheresCount; i++)
                 spheres[i] = (GameObject)Instantiate(spherePrefab, new Vector3(-9999, -9999, -9999), Quaternion.identity);
