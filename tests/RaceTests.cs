@@ -7,9 +7,13 @@ public class RaceTests : SceneTest
     readonly AudioSource sound;
     readonly GameObject ship;
 
+    /// <summary>The level's menu, sound player with its clips, and the player's ship.</summary>
     public RaceTests()
     {
-        sound = MenuAndSounds();
+        new GameObject("menu").AddComponent<NGameMenu>();
+        var sounds = new GameObject("sounds").AddComponent<SoundPlayer>();
+        sounds.Clips = new[] { new AudioClip("bonus1"), new AudioClip("win"), new AudioClip("loose") };
+        sound = sounds.GetComponent<AudioSource>();
         ship = new GameObject("ship") { tag = "Player" };
     }
 

@@ -21,13 +21,4 @@ public abstract class SceneTest
     {
         Assert.True((expected - actual).magnitude < 0.01f, $"{expected} expected, {actual} found");
     }
-
-    /// <summary>The level's menu and sound player, with its clips.</summary>
-    protected static AudioSource MenuAndSounds()
-    {
-        new GameObject("menu").AddComponent<NGameMenu>();
-        var sounds = new GameObject("sounds").AddComponent<SoundPlayer>();
-        sounds.Clips = new[] { new AudioClip("bonus1"), new AudioClip("win"), new AudioClip("loose") };
-        return sounds.GetComponent<AudioSource>();
-    }
 }

@@ -83,9 +83,7 @@ namespace UnityEngine
 
     public struct Rect
     {
-        public float x, y, width, height;
-
-        public Rect(float x, float y, float width, float height) { this.x = x; this.y = y; this.width = width; this.height = height; }
+        public Rect(float x, float y, float width, float height) { }
     }
 
     public static class Mathf
@@ -104,7 +102,7 @@ namespace UnityEngine
         static readonly System.Random random = new System.Random();
 
         /// <summary>max is left out.</summary>
-        public static int Range(int min, int max) => max > min ? random.Next(min, max) : min;
+        public static int Range(int min, int max) => random.Next(min, max);
         public static float Range(float min, float max) => min + (float)random.NextDouble() * (max - min);
     }
 }
