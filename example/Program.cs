@@ -21,9 +21,10 @@ player.draft = 1;
 player.backRoll = 5;
 ship.AddComponent<shipcheckpoint>();
 
+var boxes = new GameObject[12];
 for (int i = 1; i <= 12; i++)
 {
-    var box = new GameObject("box" + i);
+    var box = boxes[i - 1] = new GameObject("box" + i);
     box.transform.position = new Vector3(0, 0, 10 * i);
     box.AddComponent<Collider>();
     box.AddComponent<boxdrop>();
@@ -43,7 +44,7 @@ const float step = 0.02f;
 for (int frame = 1; frame <= 6000 && NGameMenu.Instance.State == NGameMenu.NGameMenuState.Playing; frame++)
 {
     // The physics' part: a box still standing within reach touches the ship.
-    foreach (GameObject box in Enumerable.Range(1, 12).Select(i => GameObject.Find("box" + i)).Where(b => b != null))
+    foreach (GameObject box in boxes.Where(b => b))
     {
         if ((box.transform.position - ship.transform.position).magnitude < 1.5f)
         {
