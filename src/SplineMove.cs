@@ -46,6 +46,8 @@ public class SplineMove : MonoBehaviour
             spheres = new GameObject[SpheresCount];
             for (int i = 0; i < SpheresCount; i++)
                 spheres[i] = (GameObject)Instantiate(spherePrefab, new Vector3(-9999, -9999, -9999), Quaternion.identity);
+            for (int i = 0; i < spheres.Length; i++)
+                spheres[i].transform.position = curve.GetPoint((i * 0.1f) / (spheres.Length / 10f));
         }
 
         if (target != null)
@@ -77,7 +79,7 @@ public class SplineMove : MonoBehaviour
 
             if (targetPos != targetLastPosition)
                 for (int i = 0; i < spheres.Length; i++)
-                    spheres[i].transform.position = curve.GetPoint((i * 0.1f) / (spheres.Length / 10));
+                    spheres[i].transform.position = curve.GetPoint((i * 0.1f) / (spheres.Length / 10f));
 
             if (target != null)
                 targetLastPosition = target.position;
@@ -89,8 +91,8 @@ public class SplineMove : MonoBehaviour
     private void changeBezier()
     {
 
-        Vector3 distance = targetPos - transform.position;
-        Vector3 target = Vector3.MoveTowards(transform.position, targetPos, distance.magnitude / 2);
+        Vector3 distance = targetPos - startPos;
+        Vector3 target = Vector3.MoveTowards(startPos, targetPos, distance.magnitude / 2);
         // The control point sits over the halfway point, lifted by half the distance, giving an
         // arc.
         center = target + Vector3.up * distance.magnitude / 2;
@@ -109,7 +111,8 @@ public class SplineMove : MonoBehaviour
                     spheres[i] = (GameObject)Instantiate(spherePrefab, new Vector3(-9999, -9999, -9999), Quaternion.identity);
             }
             isPreviewEnabled = true;
-			
+            for (int i = 0; i < spheres.Length; i++)
+                spheres[i].transform.position = curve.GetPoint((i * 0.1f) / (spheres.Length / 10f));
         }
     }
 

@@ -46,12 +46,12 @@ public class Timesc : MonoBehaviour
         }
         else
         {
-            // This branch runs every frame after time runs out, so OnLost and the sound repeat.
+            // Runs once: the countdown disables itself after the loss.
             TimerCount.text = "Time LOST!!";
             PlayerPrefs.DeleteAll();
             SoundPlayer.PlaySound("loose", 1f);
             NGameMenu.Instance.OnLost();
-
+            enabled = false;
         }
     }
 }

@@ -100,6 +100,9 @@ public class RaceTests : SceneTest
         Assert.Equal("Time LOST!!", label.text);
         Assert.Equal("loose", sound.clip.name);
         Assert.Equal(NGameMenu.NGameMenuState.Lost, NGameMenu.Instance.State);
+        SoundPlayer.PlaySound("bonus1", 1f);
+        Frames(1, 0.5f);
+        Assert.Equal("bonus1", sound.clip.name);
     }
 
     [Fact]

@@ -113,7 +113,7 @@ public class SceneScriptTests : SceneTest
         mover.target = new GameObject("target").transform;
         mover.target.position = new Vector3(10, 0, 0);
         mover.spherePrefab = sphere;
-        mover.SpheresCount = 10;
+        mover.SpheresCount = 4;
         mover.displayPreview = true;
         Frames(1);
         mover.target.position = new Vector3(0, 0, 10);
@@ -122,10 +122,13 @@ public class SceneScriptTests : SceneTest
         Near(new Vector3(0, 2.5f, 5), mover.curve.GetPoint(0.5f));
         Near(new Vector3(0, 0, 10), mover.curve.GetPoint(1));
         GameObject[] spheres = GameObject.FindGameObjectsWithTag("Preview").Where(s => s != sphere).ToArray();
-        Assert.Equal(10, spheres.Length);
-        Near(mover.curve.GetPoint(0.5f), spheres[5].transform.position);
+        Assert.Equal(4, spheres.Length);
+        Near(mover.curve.GetPoint(0.5f), spheres[2].transform.position);
 
         mover.HidePreview();
         Assert.All(spheres, s => Near(new Vector3(-9999, -9999, -9999), s.transform.position));
+        mover.ShowPreview();
+        Frames(1);
+        Near(mover.curve.GetPoint(0.5f), spheres[2].transform.position);
     }
 }

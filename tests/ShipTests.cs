@@ -42,6 +42,8 @@ public class ShipTests : SceneTest
         ShipPlayer above = Ship(new Vector3(0, 5, 0), Vector3.zero);
         ShipPlayer below = Ship(new Vector3(0, -1, 0), Vector3.zero);
         ShipPlayer slow = Ship(Vector3.zero, new Vector3(0, 0, 0.5f));
+        ShipPlayer turned = Ship(Vector3.zero, new Vector3(5, 0, 0));
+        turned.transform.rotation = Quaternion.Euler(0, 90, 0);
         Input.axes["Vertical"] = 1;
         Input.axes["Horizontal"] = 1;
         Frames(2);
@@ -50,6 +52,7 @@ public class ShipTests : SceneTest
         Assert.True(above.rigidbody.velocity.y < 0);
         Assert.True(below.rigidbody.velocity.y > 0);
         Assert.False(slow.waterTrail.emit);
+        Assert.InRange(turned.rigidbody.velocity.z, -0.001f, 0.001f);
     }
 
     [Fact]
