@@ -42,12 +42,10 @@ public class SplineMove : MonoBehaviour
             isPreviewEnabled = false;
         else
         {
-            isPreviewEnabled = true;
             spheres = new GameObject[SpheresCount];
             for (int i = 0; i < SpheresCount; i++)
                 spheres[i] = (GameObject)Instantiate(spherePrefab, new Vector3(-9999, -9999, -9999), Quaternion.identity);
-            for (int i = 0; i < spheres.Length; i++)
-                spheres[i].transform.position = curve.GetPoint((i * 0.1f) / (spheres.Length / 10f));
+            ShowPreview();
         }
 
         if (target != null)
