@@ -28,10 +28,10 @@ public class ShipPlayer:ShipEngine
     protected override void Update()
     {
         base.Update();
-        RecieveInputs();
+        ReceiveInputs();
     }
 	
-    void RecieveInputs()
+    void ReceiveInputs()
     {
         if (Application.isEditor)
         {
@@ -49,7 +49,6 @@ public class ShipPlayer:ShipEngine
             // GearBox.
             if (Input.touchCount > 0)
             {
-                Vector2 p = new Vector2(Input.touches[0].position.x, Screen.height - Input.touches[0].position.y);
                 if (GearBox == 1)
                     boost = 4;
                 if (GearBox == -1)

@@ -10,7 +10,6 @@ namespace UnityEngine
 
     public struct Touch
     {
-        public Vector2 position;
     }
 
     public static class Input
@@ -23,11 +22,6 @@ namespace UnityEngine
         public static int touchCount => touches.Length;
 
         public static float GetAxis(string axisName) => axes.TryGetValue(axisName, out float value) ? value : 0;
-    }
-
-    public static class Screen
-    {
-        public static int height = 600;
     }
 
     public static class Application
