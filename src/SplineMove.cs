@@ -90,10 +90,10 @@ public class SplineMove : MonoBehaviour
     {
 
         Vector3 distance = targetPos - startPos;
-        Vector3 target = Vector3.MoveTowards(startPos, targetPos, distance.magnitude / 2);
+        Vector3 halfway = Vector3.MoveTowards(startPos, targetPos, distance.magnitude / 2);
         // The control point sits over the halfway point, lifted by half the distance, giving an
         // arc.
-        center = target + Vector3.up * distance.magnitude / 2;
+        center = halfway + Vector3.up * distance.magnitude / 2;
 
         curve = new Bezier3(startPos, center, targetPos);
     }

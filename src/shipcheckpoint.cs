@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class shipcheckpoint : MonoBehaviour
 {
-    int mass = 12;
+    int checksToWin = 12;
     public GameObject[] checks = new GameObject[12];
     int nextCheck = 1;
     // Use this for initialization
@@ -30,8 +30,8 @@ public class shipcheckpoint : MonoBehaviour
             // Guards the array index after the last checkpoint is passed.
             if ((nextCheck-1) < checks.Length)
             transform.GetComponentInChildren<Look>().target = checks[nextCheck-1].transform.position;
-            // Winning needs mass (12) checkpoints whatever the length of checks.
-            if ((nextCheck - 1) == mass)
+            // Winning needs checksToWin (12) checkpoints whatever the length of checks.
+            if ((nextCheck - 1) == checksToWin)
             {
                 SoundPlayer.PlaySound("win", 1f);
                 NGameMenu.Instance.OnWon();
