@@ -22,7 +22,7 @@ public class Collectioner : MonoBehaviour {
     {
         if (ShowInfo)
         {
-            LabelScore.text = string.Format(CurrentCount + "/" + TotalCount);
+            LabelScore.text = CurrentCount + "/" + TotalCount;
             Debug.Log(CurrentCount + "/" + TotalCount);
         }
 

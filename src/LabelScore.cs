@@ -1,20 +1,20 @@
 using UnityEngine;
 
 /// <summary>
-/// Copies the static Scor string into the label every frame.
+/// Copies the static Score string into the label every frame.
 /// </summary>
 public class LabelScore : MonoBehaviour {
 
 	// Use this for initialization
     public UILabel LabelScor;
-    public static string Scor; 
+    public static string Score; 
 	void Start () {
 	
 	}
 
 	// Update is called once per frame
 	void Update () {
-        LabelScor.text = Scor;
-        Debug.Log(Scor);
+        LabelScor.text = Score;
+        Debug.Log(Score);
 	}
 }

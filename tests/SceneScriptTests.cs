@@ -33,11 +33,11 @@ public class SceneScriptTests : SceneTest
     }
 
     [Fact]
-    public void LabelShowsScor()
+    public void LabelShowsScore()
     {
         var score = new GameObject("score").AddComponent<LabelScore>();
         score.LabelScor = score.gameObject.AddComponent<UILabel>();
-        LabelScore.Scor = "7";
+        LabelScore.Score = "7";
         Frames(1);
         Assert.Equal("7", score.LabelScor.text);
     }
