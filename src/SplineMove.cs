@@ -41,12 +41,7 @@ public class SplineMove : MonoBehaviour
         if (!displayPreview)
             isPreviewEnabled = false;
         else
-        {
-            spheres = new GameObject[SpheresCount];
-            for (int i = 0; i < SpheresCount; i++)
-                spheres[i] = (GameObject)Instantiate(spherePrefab, new Vector3(-9999, -9999, -9999), Quaternion.identity);
             ShowPreview();
-        }
 
         if (target != null)
             targetLastPosition = target.position;
